@@ -27,7 +27,12 @@ namespace renriTia {
             var mra = new MutexAccessRule(identity, MutexRights.FullControl, AccessControlType.Allow);
             var mSec = new System.Security.AccessControl.MutexSecurity();
             mSec.AddAccessRule(mra);
-            mutexFileAccess.SetAccessControl(mSec);
+            try {
+                mutexFileAccess.SetAccessControl(mSec);
+            }
+            catch (PlatformNotSupportedException) {
+                // Mono has no mutex ACLs; the rights are only needed on Windows.
+            }
 
 
             FileInfo fi = new FileInfo(Path.GetTempPath() + "\\" + fileName);
