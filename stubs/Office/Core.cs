@@ -25,12 +25,11 @@ namespace Microsoft.Office.Core {
 
 	public class CommandBars {
 		public CommandBar Add(object Name, object Position, object MenuBar, object Temporary) {
-			return new CommandBar { Name = (string)Name };
+			return new CommandBar();
 		}
 	}
 
 	public class CommandBar {
-		public string Name;
 		public bool Visible;
 		public CommandBarControls Controls = new CommandBarControls();
 
@@ -56,11 +55,5 @@ namespace Microsoft.Office.Core {
 		public string TooltipText;
 
 		public event _CommandBarButtonEvents_ClickEventHandler Click;
-
-		public void Execute() {
-			bool cancelDefault = false;
-			if (Click != null)
-				Click(this, ref cancelDefault);
-		}
 	}
 }
