@@ -47,8 +47,9 @@ namespace cyviNex {
 			this.ribbon = ribbonUI;
 		}
 		public void OnSettings(Microsoft.Office.Core.IRibbonControl control) {
-			SettingsForm settingsForm = new SettingsForm(launchFrom.outlook);
-			settingsForm.ShowDialog();
+			using (SettingsForm settingsForm = new SettingsForm(launchFrom.outlook)) {
+				settingsForm.ShowDialog();
+			}
 		}
 
 		public void OnSendInspector(Microsoft.Office.Core.IRibbonControl control) {

@@ -112,8 +112,9 @@ namespace cyviNex {
 		/// <param name="Ctrl">Reference to the control firing the click event.</param>
 		/// <param name="CancelDefault">Not used.</param>
 		static void onSettingsButtonClick(CommandBarButton Ctrl, ref bool CancelDefault) {
-			SettingsForm settingsForm = new SettingsForm(launchFrom.outlook);
-			settingsForm.ShowDialog();
+			using (SettingsForm settingsForm = new SettingsForm(launchFrom.outlook)) {
+				settingsForm.ShowDialog();
+			}
 		}
 	}
 }
