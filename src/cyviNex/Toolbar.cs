@@ -25,10 +25,7 @@ namespace cyviNex {
 			// version with fewer than two leading digits yields an empty match and int.Parse
 			// throws.
 			var regex = new System.Text.RegularExpressions.Regex(@"^\d\d");
-			var version = Application.ProductVersion;
-			var match = regex.Match(version);
-			var number = match.Value;
-			officeVersion = int.Parse(number);
+			officeVersion = int.Parse(regex.Match(Application.ProductVersion).Value);
 
 			return officeVersion;
 		}
