@@ -42,10 +42,9 @@ namespace cyviNex {
 			object noArg = Type.Missing;
 
 			//gets commandbar from passed parameter of current outlook explorer
-			CommandBarButton command = null;
 			// The tag is the lookup key, so calling this again with the same tag returns the
 			// existing button instead of adding a duplicate.
-			command = toolbar.FindControl(noArg, noArg, tag, noArg, noArg) as CommandBarButton;
+			CommandBarButton command = toolbar.FindControl(noArg, noArg, tag, noArg, noArg) as CommandBarButton;
 			if (command != null) // has already been added	
 				return command;
 
